@@ -1,17 +1,12 @@
 using System;
-using System.Windows.Forms;
 
 
 
 using SolvoRio.Library.BaseClass;
 using SolvoRio.RA_SQL.BaseClass;
-using SolvoRio.RA_SQLBase.BaseSource;
 using SolvoRio.RA_SQL;
-using RA_GlobalFunction;
 using SolvoRio.RA_Define;
 using RA_Define;
-using SolvoRio.Library.Security;
-using SolvoRio.RA_BaseClass;
 
 namespace SolvoRio.RA_FieldName.JobCenter
 {

@@ -1,19 +1,13 @@
 using System;
-using System.Windows.Forms;
 using System.ComponentModel;
-using System.Data.SqlClient;
 using SQL_DBLayer;
 
 
 using SolvoRio.Library.BaseClass;
 using SolvoRio.RA_SQL.BaseClass;
-using SolvoRio.RA_SQLBase.BaseSource;
 using SolvoRio.RA_SQL;
-using RA_GlobalFunction;
 using SolvoRio.RA_Define;
 using RA_Define;
-using SolvoRio.Library.Security;
-using SolvoRio.RA_BaseClass;
 
 namespace SolvoRio.RA_FieldName.MEC_TORTAVIA
 {

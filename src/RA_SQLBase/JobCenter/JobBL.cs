@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 
 using System.Data;
 
@@ -7,13 +6,10 @@ using System.Linq;
 
 using SolvoRio.Library.BaseClass;
 using SolvoRio.RA_SQL.BaseClass;
-using SolvoRio.RA_SQLBase.BaseSource;
 using SolvoRio.RA_SQL;
-using RA_GlobalFunction;
 using SolvoRio.RA_Define;
 using RA_Define;
-using SolvoRio.Library.Security;
-using SolvoRio.RA_BaseClass;
+using BL_Record_Fld = SolvoRio.RA_FieldName.JobCenter.JobBL.BL_Record;
 
 namespace SolvoRio.RA_SQLBase.JobCenter
 {
@@ -30,15 +26,15 @@ namespace SolvoRio.RA_SQLBase.JobCenter
         /// </summary>
         public abstract class BL_Record : Record_Adapter
         {
-            public abstract void Save_TableRow (DataRow dr, BL_Record _Info);
-            public abstract BL_Record Update_FieldName(DataRow dr);
-            public abstract Appl_TableKey Get_TableKey(BL_Record _Key);
+            public abstract void Save_TableRow (DataRow dr, BL_Record_Fld _Info);
+            public abstract BL_Record_Fld Update_FieldName(DataRow dr);
+            public abstract Appl_TableKey Get_TableKey(BL_Record_Fld _Key);
 
             /// <summary>
             /// Reads from a dataset already loaded by the caller; nothing is fetched from the
             /// database here.
             /// </summary>
-            public BL_Record Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
+            public BL_Record_Fld Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
             {
                 // Set_TableKey fills in TableName and SeekKey, which the next lines depend on.
                 _Key = this.Set_TableKey(_Key);
@@ -53,12 +49,12 @@ namespace SolvoRio.RA_SQLBase.JobCenter
             /// Loads the table rows chosen by Select_Records into the shared dataset, then picks
             /// the row matching SeekKey. _DBLayer is by ref because its dataset is filled here.
             /// </summary>
-            public BL_Record Retrieve_SQLRecord(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer)
+            public BL_Record_Fld Retrieve_SQLRecord(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer)
             {
                 _Key = this.Set_TableKey(_Key);
 
                 bool lExist = _DBLayer.DBConnect.GetTableRecords(_Key.TableName, _Key.Select_Records, ref _DBLayer.DBDataset);
-                BL_Record Rtn_Info = default(BL_Record);
+                BL_Record_Fld Rtn_Info = default(BL_Record_Fld);
                 Rtn_Info = Rtn_Info.InitValue();
                 // When the load reports no records, the initial value is returned without any row
                 // lookup.
@@ -77,7 +73,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
             /// through Update_DBAdapter. Returns true only if that push succeeds; any exception is
             /// caught and reported through _DBLayer instead of being thrown.
             /// </summary>
-            public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer, BL_Record _Info)
+            public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer, BL_Record_Fld _Info)
             {
                 bool Is_Updated = false;
                 _Key = this.Set_TableKey(_Key);

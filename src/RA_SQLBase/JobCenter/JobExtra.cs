@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Web;
-using System.Windows.Forms;
 
 
 using ImageDoc_Fld = SolvoRio.RA_FieldName.JobCenter.JobExtra.ImageDoc;

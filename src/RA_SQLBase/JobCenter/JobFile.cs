@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Web;
-using System.Windows.Forms;
 
 using SolvoRio.RA_FieldName.JobCenter;
 using HeaderTrx_Fld = SolvoRio.RA_FieldName.JobCenter.JobFile.HeaderTrx;
@@ -502,6 +501,8 @@ namespace SolvoRio.RA_SQLBase.JobCenter
                     _Key = this.SetTableKey_ByGUID(_Key);
                 }
 
+                _DBLayer.SQL_Table = _Key.TableName;
+
                 bool _IsExist = this.Check_RecordExist(_Key, _DBLayer);
 
                 string CRUD_Type;
@@ -805,6 +806,8 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 
                 //1) Process Set TableKey...
                 _Key = _Key.Set_KeyValue(_Key);
+
+                _DBLayer.SQL_Table = _Key.TableName;
 
                 bool _IsExist = this.Check_RecordExist(_Key, _DBLayer);
 

@@ -256,11 +256,9 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 
                 _Key = Set_TableKey(_Key);
 
-                // Here the existence check runs before SQL_Table is set, so the check sees
-                // whatever SQL_Table held on entry.
-                string CRUD_Mode = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
-
                 _DBLayer.SQL_Table = _Key.TableName;
+
+                string CRUD_Mode = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 
                 try
                 {
