@@ -42,17 +42,14 @@ namespace BackEnd.Tests
         /// <summary>
         /// Loads the whole table into a DataSet, as a caller does before Fetch_Record.
         /// </summary>
-        public static DataSet Load(string table, DataSet ds = null)
+        public static DataSet Load(string table)
         {
+            DataSet ds = null;
             Layer().DBConnect.GetTableRecords(table, "Select * from " + table, ref ds);
             return ds;
         }
 
-        public static Appl_TableKey Key(string table, string seek)
-        {
-            var key = new Appl_TableKey { TableName = table, SeekKey = seek };
-            return key.Set_KeyValue(key);
-        }
+        public static Appl_TableKey Key(string table, string seek) => Map.Key(new Appl_TableKey(), table, seek);
 
         /// <summary>
         /// Saves rec, saves it again with field set to edited (an EDIT of the same row), checks
