@@ -147,6 +147,7 @@ namespace BackEnd.Tests
             ct.CT_No = "CT1";
             ct.CT_Size = "20";
             Assert.True(save(byNo, ref db, ct), db.CRUD_MsgDesc);
+            Assert.Equal(("NEW", true), (db.CRUD_Mode, db.CRUD_Status));
 
             seekGuid("none");
             Assert.True(exists(byNo, db));
@@ -156,6 +157,7 @@ namespace BackEnd.Tests
 
             ct.CT_Size = "40";
             Assert.True(save(byGuid, ref db, ct), db.CRUD_MsgDesc);
+            Assert.Equal(("EDIT", true), (db.CRUD_Mode, db.CRUD_Status));
             Assert.Equal(1L, Db.Scalar("select count(*) from " + table));
             Assert.Equal("40", Db.Scalar("select ct_size from " + table));
             Assert.Equal("40", fetch(byGuid, Db.Load(table)).CT_Size);

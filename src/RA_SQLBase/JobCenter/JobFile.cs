@@ -561,6 +561,8 @@ namespace SolvoRio.RA_SQLBase.JobCenter
                     }
 
 
+                    _DBLayer.CRUD_Mode = CRUD_Type;
+                    _DBLayer = _DBLayer.Default_OK(_DBLayer);
 
                     if (this.Update_DBAdapter(_DBLayer) == false)
                     {
