@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using SolvoRio.Library.BaseClass;
 using SolvoRio.Library.DBLayer;
+using SolvoRio.RA_Define;
 using Xunit;
 using F = SolvoRio.RA_FieldName.JobCenter;
 using TF = SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment;
@@ -80,6 +81,7 @@ namespace BackEnd.Tests
         {
             Db.Table("job_header", "job_no varchar primary key, open_date timestamp, for_hbl boolean, total_ct numeric");
             var r = new F.JobFile.HeaderTrx().InitValue();
+            Assert.Equal(("", ""), (r.Job_Status, r.Custom_Station));
             r.Job_No = "J1";
             var a = new JobHeader();
             Db.SaveEditFetch(a.SaveRecord_DBAdapter, a.Fetch_Record, a.Retrieve_SQLRecord, "job_header", "job_no = 'J1'", r, "Total_CT", 3m);
@@ -90,12 +92,14 @@ namespace BackEnd.Tests
         {
             Db.Table("job_cargo", "rec_guid varchar primary key, invoice_value numeric, invoice_date timestamp");
             var c = new F.JobFile.CargoInvoice().InitValue();
+            Assert.Equal(Default.DateValue, c.KWSP_Date);
             c.Rec_GUID = "R1";
             var a = new JobCargo();
             Db.SaveEditFetch(a.SaveRecord_DBAdapter, a.Fetch_Record, null, "job_cargo", "rec_guid = 'R1'", c, "Invoice_Value", 1250.75m);
 
             Db.Table("job_shipment", "job_no varchar primary key, eta_date timestamp, with_2vessel boolean");
             var s = new F.JobFile.Shipment().InitValue();
+            Assert.Equal(("", "", "", ""), (s.JK_Station, s.JK_Year, s.JK_Month, s.JK_RefNo));
             s.Job_No = "J1";
             var b = new JobShipment();
             Db.SaveEditFetch(b.SaveRecord_DBAdapter, b.Fetch_Record, null, "job_shipment", "job_no = 'J1'", s, "With_2Vessel", true);
@@ -143,6 +147,7 @@ namespace BackEnd.Tests
             Assert.False(exists(byNo, db));
 
             var ct = new F.ShareTrx.CT_Info().InitValue();
+            Assert.Equal("", ct.Movement_Status);
             ct.CT_GUID = "G1";
             ct.CT_No = "CT1";
             ct.CT_Size = "20";
@@ -194,6 +199,7 @@ namespace BackEnd.Tests
 
             Db.Table("order_confirm", "trx_guid varchar primary key, taskstatus varchar");
             var c = new F.OrderTrx.ConfirmTrx().InitValue();
+            Assert.Equal("", c.ModuleID);
             c.Trx_GUID = "T1";
             var b = new OrderConfirm();
             Db.SaveEditFetch(b.SaveRecord_DBAdapter, b.Fetch_Record, null, "order_confirm", "trx_guid = 'T1'", c, "TaskStatus", "DONE");

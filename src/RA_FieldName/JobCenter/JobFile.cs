@@ -421,6 +421,8 @@ namespace SolvoRio.RA_FieldName.JobCenter
                 init.NParty_Code = "";
                 init.LT_Code = "";
                 init.OT_Code = "";
+                init.Job_Status = "";
+                init.Custom_Station = "";
                 init.SCN_No = "";
                 init.CT_BookingType = "";
                 init.With_FollowUp = false;
@@ -589,6 +591,10 @@ namespace SolvoRio.RA_FieldName.JobCenter
                 init.JourneyNo_Out = "";
                 init.Register_MFTNo = "";
                 init.Register_BLNo = "";
+                init.JK_Station = "";
+                init.JK_Year = "";
+                init.JK_Month = "";
+                init.JK_RefNo = "";
 
                 return init;
             }
@@ -712,7 +718,7 @@ namespace SolvoRio.RA_FieldName.JobCenter
                 init.Ref_Text1 = "";
                 init.Rec_Exist = false;
 
-                init.Invoice_Date = Default.DateValue;
+                init.KWSP_Date = Default.DateValue;
 
                 init.WarehouseID = "";
                 init.Place_Receipt = "";

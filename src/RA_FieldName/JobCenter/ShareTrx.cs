@@ -196,6 +196,7 @@ namespace SolvoRio.RA_FieldName.JobCenter
                 _Rec.Seal_No = "";
                 _Rec.Seal_Party = "";
                 _Rec.Port_Opr = "";
+                _Rec.Movement_Status = "";
                 _Rec.Rec_Exist = false;
                 _Rec.For_SMK = false;
 
@@ -690,10 +691,6 @@ namespace SolvoRio.RA_FieldName.JobCenter
             public string Ocean_DocNo;
             public string House_DocNo;
             public string Trx_GUID;
-            /// <summary>
-            /// ModuleID is not assigned here, so it stays null after init while every other string
-            /// is "".
-            /// </summary>
             public ConfirmTrx InitValue()
             {
                 ConfirmTrx _Rec;
@@ -710,6 +707,7 @@ namespace SolvoRio.RA_FieldName.JobCenter
                 _Rec.Ocean_DocNo = "";
                 _Rec.House_DocNo = "";
                 _Rec.Trx_GUID = "";
+                _Rec.ModuleID = "";
                 return _Rec;
             }
 
