@@ -20,21 +20,21 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 			public ConsNoteField.HeaderTrx Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
 			{
 				_Key = Set_TableKey(_Key);
-				var dr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-				var result = dr.Length != 0 ? dr[0] : null;
-				return Update_FieldName(result);
+				var rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+				var dr = rows.Length != 0 ? rows[0] : null;
+				return Update_FieldName(dr);
 			}
 
 			public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, ConsNoteField.HeaderTrx _Info)
 			{
-				bool returnSaveRecord_DBAdapter = false;
+				bool _Result = false;
 				DataRow dr = null;
 				_Key = Set_TableKey(_Key);
 				_DBLayer.SQL_Table = _Key.TableName;
 				String _CRUD = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 				try
 				{
-					if ((_CRUD == "NEW"))
+					if (_CRUD == "NEW")
 					{
 						dr = _DBLayer.DBDataset.Tables[_Key.TableName].NewRow();
 						Save_TableRow(dr, _Info);
@@ -43,7 +43,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					else
 					{
 						var _DRows = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-						if ((_DRows.Length > 0))
+						if (_DRows.Length > 0)
 						{
 							dr = _DRows[0];
 							Save_TableRow(dr, _Info);
@@ -57,25 +57,25 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					}
 					_DBLayer.CRUD_Mode = _CRUD;
 					_DBLayer = _DBLayer.Default_OK(_DBLayer);
-					var result = Update_DBAdapter(_DBLayer);
+					var isUpdate = Update_DBAdapter(_DBLayer);
 
-					if ((!result))
+					if (!isUpdate)
 					{
 						var _MsgDesc = "Fail to Update Database...";
 						_DBLayer = _DBLayer.Update_Fail(_DBLayer, _MsgDesc);
-						returnSaveRecord_DBAdapter = false; return returnSaveRecord_DBAdapter;
+						return false;
 					}
 
 
-					returnSaveRecord_DBAdapter = result;
+					_Result = isUpdate;
 				} catch (Exception ex)
 				{
 					var _MsgDesc = ex.Source + "\n" + ex.Message;
 					_DBLayer = _DBLayer.Update_Fail( _DBLayer, _MsgDesc);
-					returnSaveRecord_DBAdapter = false;
+					_Result = false;
 				}
 
-				return returnSaveRecord_DBAdapter;
+				return _Result;
 			}
 		}
 
@@ -89,21 +89,21 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 			public ConsNoteField.ItemRecord Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
 			{
 				_Key = Set_TableKey(_Key);
-				var dr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-				var result = dr.Length != 0 ? dr[0] : null;
-				return Update_FieldName(result);
+				var rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+				var dr = rows.Length != 0 ? rows[0] : null;
+				return Update_FieldName(dr);
 			}
 
 			public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, ConsNoteField.ItemRecord _Info)
 			{
-				bool returnSaveRecord_DBAdapter = false;
+				bool _Result = false;
 				DataRow dr = null;
 				_Key = Set_TableKey(_Key);
 				_DBLayer.SQL_Table = _Key.TableName;
 				String _CRUD = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 				try
 				{
-					if ((_CRUD == "NEW"))
+					if (_CRUD == "NEW")
 					{
 						dr = _DBLayer.DBDataset.Tables[_Key.TableName].NewRow();
 						Save_TableRow(dr, _Info);
@@ -112,7 +112,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					else
 					{
 						var _DRows = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-						if ((_DRows.Length > 0))
+						if (_DRows.Length > 0)
 						{
 							dr = _DRows[0];
 							Save_TableRow(dr, _Info);
@@ -126,25 +126,25 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					}
 					_DBLayer.CRUD_Mode = _CRUD;
 					_DBLayer = _DBLayer.Default_OK(_DBLayer);
-					var result = Update_DBAdapter(_DBLayer);
+					var isUpdate = Update_DBAdapter(_DBLayer);
 
-					if ((!result))
+					if (!isUpdate)
 					{
 						var _MsgDesc = "Fail to Update Database...";
 						_DBLayer = _DBLayer.Update_Fail(_DBLayer, _MsgDesc);
-						returnSaveRecord_DBAdapter = false; return returnSaveRecord_DBAdapter;
+						return false;
 					}
 
 
-					returnSaveRecord_DBAdapter = result;
+					_Result = isUpdate;
 				} catch (Exception ex)
 				{
 					var _MsgDesc = ex.Source + "\n" + ex.Message;
 					_DBLayer = _DBLayer.Update_Fail( _DBLayer, _MsgDesc);
-					returnSaveRecord_DBAdapter = false;
+					_Result = false;
 				}
 
-				return returnSaveRecord_DBAdapter;
+				return _Result;
 			}
 		}
 
@@ -158,21 +158,21 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 			public ConsNoteField.FileDoc Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
 			{
 				_Key = Set_TableKey(_Key);
-				var dr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-				var result = dr.Length != 0 ? dr[0] : null;
-				return Update_FieldName(result);
+				var rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+				var dr = rows.Length != 0 ? rows[0] : null;
+				return Update_FieldName(dr);
 			}
 
 			public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, ConsNoteField.FileDoc _Info)
 			{
-				bool returnSaveRecord_DBAdapter = false;
+				bool _Result = false;
 				DataRow dr = null;
 				_Key = Set_TableKey(_Key);
 				_DBLayer.SQL_Table = _Key.TableName;
 				String _CRUD = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 				try
 				{
-					if ((_CRUD == "NEW"))
+					if (_CRUD == "NEW")
 					{
 						dr = _DBLayer.DBDataset.Tables[_Key.TableName].NewRow();
 						Save_TableRow(dr, _Info);
@@ -181,7 +181,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					else
 					{
 						var _DRows = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-						if ((_DRows.Length > 0))
+						if (_DRows.Length > 0)
 						{
 							dr = _DRows[0];
 							Save_TableRow(dr, _Info);
@@ -195,25 +195,25 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					}
 					_DBLayer.CRUD_Mode = _CRUD;
 					_DBLayer = _DBLayer.Default_OK(_DBLayer);
-					var result = Update_DBAdapter(_DBLayer);
+					var isUpdate = Update_DBAdapter(_DBLayer);
 
-					if ((!result))
+					if (!isUpdate)
 					{
 						var _MsgDesc = "Fail to Update Database...";
 						_DBLayer = _DBLayer.Update_Fail(_DBLayer, _MsgDesc);
-						returnSaveRecord_DBAdapter = false; return returnSaveRecord_DBAdapter;
+						return false;
 					}
 
 
-					returnSaveRecord_DBAdapter = result;
+					_Result = isUpdate;
 				} catch (Exception ex)
 				{
 					var _MsgDesc = ex.Source + "\n" + ex.Message;
 					_DBLayer = _DBLayer.Update_Fail( _DBLayer, _MsgDesc);
-					returnSaveRecord_DBAdapter = false;
+					_Result = false;
 				}
 
-				return returnSaveRecord_DBAdapter;
+				return _Result;
 			}
 		}
 
@@ -227,21 +227,21 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 			public ConsNoteField.Container Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
 			{
 				_Key = Set_TableKey(_Key);
-				var dr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-				var result = dr.Length != 0 ? dr[0] : null;
-				return Update_FieldName(result);
+				var rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+				var dr = rows.Length != 0 ? rows[0] : null;
+				return Update_FieldName(dr);
 			}
 
 			public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, ConsNoteField.Container _Info)
 			{
-				bool returnSaveRecord_DBAdapter = false;
+				bool _Result = false;
 				DataRow dr = null;
 				_Key = Set_TableKey(_Key);
 				_DBLayer.SQL_Table = _Key.TableName;
 				String _CRUD = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 				try
 				{
-					if ((_CRUD == "NEW"))
+					if (_CRUD == "NEW")
 					{
 						dr = _DBLayer.DBDataset.Tables[_Key.TableName].NewRow();
 						Save_TableRow(dr, _Info);
@@ -250,7 +250,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					else
 					{
 						var _DRows = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-						if ((_DRows.Length > 0))
+						if (_DRows.Length > 0)
 						{
 							dr = _DRows[0];
 							Save_TableRow(dr, _Info);
@@ -264,25 +264,25 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					}
 					_DBLayer.CRUD_Mode = _CRUD;
 					_DBLayer = _DBLayer.Default_OK(_DBLayer);
-					var result = Update_DBAdapter(_DBLayer);
+					var isUpdate = Update_DBAdapter(_DBLayer);
 
-					if ((!result))
+					if (!isUpdate)
 					{
 						var _MsgDesc = "Fail to Update Database...";
 						_DBLayer = _DBLayer.Update_Fail(_DBLayer, _MsgDesc);
-						returnSaveRecord_DBAdapter = false; return returnSaveRecord_DBAdapter;
+						return false;
 					}
 
 
-					returnSaveRecord_DBAdapter = result;
+					_Result = isUpdate;
 				} catch (Exception ex)
 				{
 					var _MsgDesc = ex.Source + "\n" + ex.Message;
 					_DBLayer = _DBLayer.Update_Fail( _DBLayer, _MsgDesc);
-					returnSaveRecord_DBAdapter = false;
+					_Result = false;
 				}
 
-				return returnSaveRecord_DBAdapter;
+				return _Result;
 			}
 		}
 	}

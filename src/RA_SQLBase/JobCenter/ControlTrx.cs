@@ -21,9 +21,9 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 			public ControlTrxField.JobFile Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
 			{
 				_Key = Set_TableKey(_Key);
-				var dr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-				var result = dr.Length != 0 ? dr[0] : null;
-				return Update_FieldName(result);
+				var rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+				var dr = rows.Length != 0 ? rows[0] : null;
+				return Update_FieldName(dr);
 			}
 			
 			public ControlTrxField.JobFile Retrieve_SQLRecord(Appl_TableKey _Key, ref DBLayer_Value _DBLayer)
@@ -32,28 +32,28 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 				var _DBStatus = _DBLayer.DBConnect.GetTableRecords(_Key.TableName, _Key.Select_Records, ref _DBLayer.DBDataset);
 				var _Info = new ControlTrxField.JobFile();
 				_Info = _Info.InitValue();
-				if ((!(_DBStatus)))
+				if (!_DBStatus)
 				{
 					return _Info;
 				}
 
-				var dr = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-				var result = dr.Length != 0 ? dr[0] : null;
-				_Info = Update_FieldName(result);
+				var rows = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+				var dr = rows.Length != 0 ? rows[0] : null;
+				_Info = Update_FieldName(dr);
 				return _Info;
 
 			}
 			
 			public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, ControlTrxField.JobFile _Info)
 			{
-				bool returnSaveRecord_DBAdapter = false;
+				bool _Result = false;
 				DataRow dr = null;
 				_Key = Set_TableKey(_Key);
 				_DBLayer.SQL_Table = _Key.TableName;
 				String _CRUD = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 				try
 				{
-					if ((_CRUD == "NEW"))
+					if (_CRUD == "NEW")
 					{
 						dr = _DBLayer.DBDataset.Tables[_Key.TableName].NewRow();
 						Save_TableRow(dr, _Info);
@@ -62,7 +62,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					else
 					{
 						var _DRows = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-						if ((_DRows.Length > 0))
+						if (_DRows.Length > 0)
 						{
 							dr = _DRows[0];
 							Save_TableRow(dr, _Info);
@@ -76,24 +76,24 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					}
 					_DBLayer.CRUD_Mode = _CRUD;
 					_DBLayer = _DBLayer.Default_OK(_DBLayer);
-					var result = Update_DBAdapter(_DBLayer);
+					var isUpdate = Update_DBAdapter(_DBLayer);
 
-					if ((!result))
+					if (!isUpdate)
 					{
 						_DBLayer.CRUD_MsgDesc = "Fail to Update...";
 						_DBLayer.CRUD_Status = false;
-						returnSaveRecord_DBAdapter = false; return returnSaveRecord_DBAdapter; 
+						return false;
 					}
 
-					returnSaveRecord_DBAdapter = true;
+					_Result = true;
 				} catch (Exception ex)
 				{
 					var _MsgDesc = ex.Source + "\n" + ex.Message;
 					_DBLayer = _DBLayer.Update_Fail( _DBLayer, _MsgDesc);
-					returnSaveRecord_DBAdapter = false;
+					_Result = false;
 				}
 
-				return returnSaveRecord_DBAdapter;
+				return _Result;
 
 			}
 

@@ -19,21 +19,21 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 			public ShareTrxField.JobTrader Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
 			{
 				_Key = Set_TableKey(_Key);
-				var dr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-				var result = dr.Length != 0 ? dr[0] : null;
-				return Update_FieldName(result);
+				var rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+				var dr = rows.Length != 0 ? rows[0] : null;
+				return Update_FieldName(dr);
 			}
 
 			public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, ShareTrxField.JobTrader _Info)
 			{
-				bool returnSaveRecord_DBAdapter = false;
+				bool _Result = false;
 				DataRow dr = null;
 				_Key = Get_TableKey(_Info);
 				_DBLayer.SQL_Table = _Key.TableName;
 				String _CRUD = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 				try
 				{
-					if ((_CRUD == "NEW"))
+					if (_CRUD == "NEW")
 					{
 						dr = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].NewRow();
 						Save_TableRow(dr, _Info);
@@ -42,7 +42,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					else
 					{
 						var _DRows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
-						if ((_DRows.Length > 0))
+						if (_DRows.Length > 0)
 						{
 							dr = _DRows[0];
 							Save_TableRow(dr, _Info);
@@ -56,24 +56,24 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					}
 					_DBLayer.CRUD_Mode = _CRUD;
 					_DBLayer = _DBLayer.Default_OK(_DBLayer);
-					var result = Update_DBAdapter(_DBLayer);
-					if ((!result))
+					var isUpdate = Update_DBAdapter(_DBLayer);
+					if (!isUpdate)
 					{
 						_DBLayer.CRUD_MsgDesc = "Fail to Update...";
 						_DBLayer.CRUD_Status = false;
-						returnSaveRecord_DBAdapter = false; return returnSaveRecord_DBAdapter;
+						return false;
 					}
 
-					returnSaveRecord_DBAdapter = result;
+					_Result = isUpdate;
 				} catch (Exception ex)
 				{
 					var _MsgDesc = ex.Source + "\n" + ex.Message;
 					_DBLayer = _DBLayer.Update_Fail( _DBLayer, _MsgDesc);
-					returnSaveRecord_DBAdapter = false;
+					_Result = false;
 				}
 				
 
-				return returnSaveRecord_DBAdapter;
+				return _Result;
 			}
 
 		}
@@ -87,21 +87,21 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 			public ShareTrxField.WorkNote Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
 			{
 				_Key = Set_TableKey(_Key);
-				var dr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-				var result = dr.Length != 0 ? dr[0] : null;
-				return Update_FieldName(result);
+				var rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+				var dr = rows.Length != 0 ? rows[0] : null;
+				return Update_FieldName(dr);
 			}
 
 			public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, ShareTrxField.WorkNote _Info)
 			{
-				bool returnSaveRecord_DBAdapter = false;
+				bool _Result = false;
 				DataRow dr = null;
 				_Key = Set_TableKey(_Key);
 				_DBLayer.SQL_Table = _Key.TableName;
 				String _CRUD = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 				try
 				{
-					if ((_CRUD == "NEW"))
+					if (_CRUD == "NEW")
 					{
 						dr = _DBLayer.DBDataset.Tables[_Key.TableName].NewRow();
 						Save_TableRow(dr, _Info); 
@@ -110,7 +110,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					else
 					{
 						var _DRows = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-						if ((_DRows.Length > 0))
+						if (_DRows.Length > 0)
 						{
 							dr = _DRows[0];
 							Save_TableRow(dr, _Info);
@@ -124,24 +124,24 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					}
 					_DBLayer.CRUD_Mode = _CRUD;
 					_DBLayer = _DBLayer.Default_OK(_DBLayer);
-					var result = Update_DBAdapter(_DBLayer);
+					var isUpdate = Update_DBAdapter(_DBLayer);
 
-					if ((!result))
+					if (!isUpdate)
 					{
 						_DBLayer.CRUD_MsgDesc = "Fail to Update...";
 						_DBLayer.CRUD_Status = false;
-						returnSaveRecord_DBAdapter = false; return returnSaveRecord_DBAdapter;
+						return false;
 					}
 
-					returnSaveRecord_DBAdapter = result;
+					_Result = isUpdate;
 				} catch (Exception)
 				{
 					var _MsgDesc = "Fail to Update...";
 					_DBLayer.CRUD_MsgDesc = _MsgDesc;
 					_DBLayer.CRUD_Status = false;
-					returnSaveRecord_DBAdapter = false;
+					_Result = false;
 				}
-				return returnSaveRecord_DBAdapter;
+				return _Result;
 			}
 		}
 
@@ -170,7 +170,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 				String Local_Table = "Temp_JobCT";
 				_Key.Select_Records = string.Format(" Select * from {0} where " + _Key.SeekKey, _Key.TableName);
 				var _DBStatus = _DBLayer.DBConnect.GetTableRecords(Local_Table, _Key.Select_Records, ref _DBLayer.DBDataset);
-				if ((_DBStatus))
+				if (_DBStatus)
 				{
 					_DBStatus = _DBLayer.DBDataset.Tables[Local_Table].Rows.Count > 0;
 				}
@@ -181,17 +181,17 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 			public ShareTrxField.CT_Info Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
 			{
 				_Key = SetTableKey_ByGUID(_Key);
-				var dr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-				var result = dr.Length != 0 ? dr[0] : null;
-				return Update_FieldName(result);
+				var rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+				var dr = rows.Length != 0 ? rows[0] : null;
+				return Update_FieldName(dr);
 			}
 
 			public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, ShareTrxField.CT_Info _Info)
 			{
-				bool returnSaveRecord_DBAdapter = false;
+				bool _Result = false;
 				DataRow dr = null;
 
-				if ((_Key.Type == "CTNO"))
+				if (_Key.Type == "CTNO")
 				{
 					_Key = SetTableKey_ByCTNo(_Key);
 				}
@@ -203,7 +203,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 				String _CRUD = Check_RecordExist(_Key, _DBLayer) ? "EDIT" : "NEW";
 				try
 				{
-					if ((_CRUD == "NEW"))
+					if (_CRUD == "NEW")
 					{
 						dr = _DBLayer.DBDataset.Tables[_Key.TableName].NewRow();
 						Save_TableRow(dr, _Info); 
@@ -212,7 +212,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					else
 					{
 						var _DRows = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-						if ((_DRows.Length > 0))
+						if (_DRows.Length > 0)
 						{
 							dr = _DRows[0];
 							Save_TableRow(dr, _Info);
@@ -226,23 +226,23 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					}
 					_DBLayer.CRUD_Mode = _CRUD;
 					_DBLayer = _DBLayer.Default_OK(_DBLayer);
-					var result = Update_DBAdapter(_DBLayer);
+					var isUpdate = Update_DBAdapter(_DBLayer);
 
-					if ((!result))
+					if (!isUpdate)
 					{
 						_DBLayer.CRUD_MsgDesc = "Fail to Update...";
 						_DBLayer.CRUD_Status = false;
-						returnSaveRecord_DBAdapter = false; return returnSaveRecord_DBAdapter; 
+						return false;
 					}
 
-					returnSaveRecord_DBAdapter = result;
+					_Result = isUpdate;
 				} catch (Exception ex)
 				{
 					var _MsgDesc = ex.Source + "\n" + ex.Message;
 					_DBLayer = _DBLayer.Update_Fail( _DBLayer, _MsgDesc);
-					returnSaveRecord_DBAdapter = false;
+					_Result = false;
 				}
-				return returnSaveRecord_DBAdapter;
+				return _Result;
 			}
 		}
 
@@ -256,21 +256,21 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 			public ShareTrxField.CE_Para Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
 			{
 				_Key = Set_TableKey(_Key);
-				var dr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-				var result = dr.Length != 0 ? dr[0] : null;
-				return Update_FieldName(result);
+				var rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+				var dr = rows.Length != 0 ? rows[0] : null;
+				return Update_FieldName(dr);
 			}
 
 			public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, ShareTrxField.CE_Para _Info)
 			{
-				bool returnSaveRecord_DBAdapter = false;
+				bool _Result = false;
 				DataRow dr = null;
 				_Key = Get_TableKey(_Info);
 				_DBLayer.SQL_Table = _Key.TableName;
 				String _CRUD = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 				try
 				{
-					if ((_CRUD == "NEW"))
+					if (_CRUD == "NEW")
 					{
 						dr = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].NewRow();
 						Save_TableRow(dr, _Info);
@@ -279,7 +279,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					else
 					{
 						var _DRows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
-						if ((_DRows.Length > 0))
+						if (_DRows.Length > 0)
 						{
 							dr = _DRows[0];
 							Save_TableRow(dr, _Info);
@@ -293,25 +293,25 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 					}
 					_DBLayer.CRUD_Mode = _CRUD;
 					_DBLayer = _DBLayer.Default_OK(_DBLayer);
-					var result = Update_DBAdapter(_DBLayer);
+					var isUpdate = Update_DBAdapter(_DBLayer);
 
-					if ((!result))
+					if (!isUpdate)
 					{
 						_DBLayer.CRUD_MsgDesc = "Fail to Update...";
 						_DBLayer.CRUD_Status = false;
-						returnSaveRecord_DBAdapter = false; return returnSaveRecord_DBAdapter; 
+						return false;
 					}
 
-					returnSaveRecord_DBAdapter = result;
+					_Result = isUpdate;
 				} catch (Exception ex)
 				{
 					var _MsgDesc = ex.Source + "\n" + ex.Message;
 					_DBLayer = _DBLayer.Update_Fail( _DBLayer, _MsgDesc);
-					returnSaveRecord_DBAdapter = false;
+					_Result = false;
 				}
 				
 
-				return returnSaveRecord_DBAdapter;
+				return _Result;
 			}
 		}
 	}
