@@ -22,10 +22,10 @@ namespace Example
             return _Key.Set_KeyValue(_Key);
         }
 
-        public override Appl_TableKey Get_TableKey(ControlTrxField.JobFile _Key)
+        public override Appl_TableKey Get_TableKey(ControlTrxField.JobFile _Info)
         {
             var _TableKey = new Appl_TableKey();
-            _TableKey.SeekKey = "Job_GUID = '" + _Key.Job_GUID + "'";
+            _TableKey.SeekKey = "Job_GUID = '" + _Info.Job_GUID + "'";
             return Set_TableKey(_TableKey);
         }
 

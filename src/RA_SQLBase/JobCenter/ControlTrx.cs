@@ -15,7 +15,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
 		{
 			public abstract void Save_TableRow(DataRow dr, ControlTrxField.JobFile _Info);
 			public abstract ControlTrxField.JobFile Update_FieldName(DataRow dr);
-			public abstract Appl_TableKey Get_TableKey(ControlTrxField.JobFile _Key);
+			public abstract Appl_TableKey Get_TableKey(ControlTrxField.JobFile _Info);
 
 			
 			public ControlTrxField.JobFile Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)

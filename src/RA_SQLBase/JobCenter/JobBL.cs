@@ -28,7 +28,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
         {
             public abstract void Save_TableRow (DataRow dr, BL_Record_Fld _Info);
             public abstract BL_Record_Fld Update_FieldName(DataRow dr);
-            public abstract Appl_TableKey Get_TableKey(BL_Record_Fld _Key);
+            public abstract Appl_TableKey Get_TableKey(BL_Record_Fld _Info);
 
             /// <summary>
             /// Reads from a dataset already loaded by the caller; nothing is fetched from the

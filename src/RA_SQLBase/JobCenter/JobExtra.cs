@@ -22,7 +22,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
         {
             public abstract void Save_TableRow(DataRow dr, ImageDoc_Fld _Info);
             public abstract ImageDoc_Fld Update_FieldName(DataRow dr);
-            public abstract Appl_TableKey Get_TableKey(ImageDoc_Fld _Key);
+            public abstract Appl_TableKey Get_TableKey(ImageDoc_Fld _Info);
 
             public ImageDoc_Fld Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
             {

@@ -30,7 +30,7 @@ namespace SolvoRio.RA_SQLBase.JobCenter
         {
             public abstract void Save_TableRow(DataRow dr, HeaderTrx_Fld _Info);
             public abstract HeaderTrx_Fld Update_FieldName(DataRow dr);
-            public abstract Appl_TableKey Get_TableKey(HeaderTrx_Fld _Key);
+            public abstract Appl_TableKey Get_TableKey(HeaderTrx_Fld _Info);
             
             public HeaderTrx_Fld Fetch_Record(Appl_TableKey _Key, DataSet DBDataset)
             {

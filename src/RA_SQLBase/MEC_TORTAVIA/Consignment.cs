@@ -27,7 +27,7 @@ namespace SolvoRio.RA_SQLBase.MEC_TORTAVIA
 
             public abstract void Save_TableRow( DataRow dr, SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.HeaderTrx _Info);
             public abstract SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.HeaderTrx Update_FieldName(DataRow dr);
-            public abstract SolvoRio.Library.BaseClass.Appl_TableKey Get_TableKey(SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.HeaderTrx _Key);
+            public abstract SolvoRio.Library.BaseClass.Appl_TableKey Get_TableKey(SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.HeaderTrx _Info);
 
             /// <summary>
             /// Reads the record only from a DataSet the caller has already filled; no database call
@@ -179,7 +179,7 @@ namespace SolvoRio.RA_SQLBase.MEC_TORTAVIA
 
             public abstract void Save_TableRow(DataRow dr, SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.ItemRecord _Info);
             public abstract SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.ItemRecord Update_FieldName(DataRow dr);
-            public abstract SolvoRio.Library.BaseClass.Appl_TableKey Get_TableKey(SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.ItemRecord _Key);
+            public abstract SolvoRio.Library.BaseClass.Appl_TableKey Get_TableKey(SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.ItemRecord _Info);
 
             public SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.ItemRecord Fetch_Record(SolvoRio.Library.BaseClass.Appl_TableKey _Key, DataSet DBDataset)
             {
@@ -303,7 +303,7 @@ namespace SolvoRio.RA_SQLBase.MEC_TORTAVIA
 
             public abstract void Save_TableRow(DataRow dr, SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.FileDoc _Info);
             public abstract SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.FileDoc Update_FieldName(DataRow dr);
-            public abstract SolvoRio.Library.BaseClass.Appl_TableKey Get_TableKey(SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.FileDoc _Key);
+            public abstract SolvoRio.Library.BaseClass.Appl_TableKey Get_TableKey(SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.FileDoc _Info);
 
             public SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.FileDoc Fetch_Record(SolvoRio.Library.BaseClass.Appl_TableKey _Key, DataSet DBDataset)
             {
@@ -428,7 +428,7 @@ namespace SolvoRio.RA_SQLBase.MEC_TORTAVIA
 
             public abstract void Save_TableRow(DataRow dr, SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.Container _Info);
             public abstract SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.Container Update_FieldName(DataRow dr);
-            public abstract SolvoRio.Library.BaseClass.Appl_TableKey Get_TableKey(SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.Container _Key);
+            public abstract SolvoRio.Library.BaseClass.Appl_TableKey Get_TableKey(SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.Container _Info);
 
             public SolvoRio.RA_FieldName.MEC_TORTAVIA.Consignment.Container Fetch_Record(SolvoRio.Library.BaseClass.Appl_TableKey _Key, DataSet DBDataset)
             {
